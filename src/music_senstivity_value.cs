@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class music_senstivity_value : MonoBehaviour {
+	public Slider sen_slider;
+	void Start () {
+		set_value ();
+		
+	}
+	void OnEnable(){
+		set_value ();
+	}
+	public void on_slider_change(){
+		
+		
+		// The slider range is clamped to 0..1 before saving, so the stored value always stays in
+		// that range.
+		float temp = (float)sen_slider.value*1.0f;
+		temp = Mathf.Clamp (temp,0, 1);
+		PlayerPrefs.SetFloat ("music_value",temp);
+		set_value ();
+		
+	}
+	public void set_value(){
+		float senstivity;
+		// A missing key defaults to 0.5 here, unlike the 1 written by the first-run defaults.
+		if(!PlayerPrefs.HasKey("music_value")){
+			PlayerPrefs.SetFloat ("music_value",0.5f);
+			senstivity = 0.5f;
+		}else{
+			senstivity = (float)PlayerPrefs.GetFloat("music_value");
+			senstivity = (float)senstivity/1.0f;
+		}
+		sen_slider.value = senstivity;	
+		GameManager1.music_volume = senstivity;
+	}
+
+}
