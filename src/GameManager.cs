@@ -1,0 +1,4 @@
+public class GameManager {
+	public static bool is_home_loading;
+	public static int level_no;
+}
