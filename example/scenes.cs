@@ -55,6 +55,7 @@ public static class scenes {
 		camera.AddComponent<Camera>();
 		camera.AddComponent<click_sound>().click = camera.AddComponent<AudioSource>();
 
+		obj("ads_obj", null, true, "ads_obj").AddComponent<ads_manager>();
 		main_menu_1 menu = obj("menu").AddComponent<main_menu_1>();
 		menu.banner_panel = obj("banner_panel", null, true, "custom_banner");
 		menu.loading_panel = loading_panel();
