@@ -75,8 +75,8 @@ public static class scenes {
 
 		menu.level_selection_panel = obj("level_selection_panel", null, false);
 		mission_sel_locking missions = menu.level_selection_panel.AddComponent<mission_sel_locking>();
-		missions.mission_unlocked = new[] { obj("mission_1", menu.level_selection_panel), obj("mission_2", menu.level_selection_panel) };
-		missions.mission_locked = new[] { obj("mission_1_locked", menu.level_selection_panel), obj("mission_2_locked", menu.level_selection_panel) };
+		missions.mission_unlocked = new[] { obj("mission_1", menu.level_selection_panel, false), obj("mission_2", menu.level_selection_panel, false) };
+		missions.mission_locked = new[] { obj("mission_1_locked", menu.level_selection_panel, false), obj("mission_2_locked", menu.level_selection_panel, false) };
 
 		menu.character_Selection = obj("character_Selection", null, false);
 
