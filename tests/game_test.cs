@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,6 +16,7 @@ public abstract class game_test : IDisposable {
 	protected game_test(){
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs_file);
 		GameManager1.make_character_selection = GameManager1.make_weapon_selection = false;
+		GameManager1.sound_volume = GameManager1.music_volume = 0;
 		read_date.dev_release = false;
 		Console.SetOut(output);
 	}
@@ -34,5 +36,16 @@ public abstract class game_test : IDisposable {
 
 	protected static bool on_screen(string name){
 		return GameObject.Find(name) != null;
+	}
+
+	protected static string text(string name){
+		return GameObject.Find(name).GetComponent<Text>().text;
+	}
+
+	/// <summary>
+	/// Which of an on/off button pair is interactable.
+	/// </summary>
+	protected static bool[] interactable(GameObject[] buttons){
+		return System.Array.ConvertAll(buttons, b => b.GetComponent<Button>().interactable);
 	}
 }
