@@ -165,7 +165,7 @@ namespace UnityEngine {
 
 		static Dictionary<string, object> stored {
 			get {
-				if(prefs == null || loaded_path != path){
+				if(loaded_path != path){
 					loaded_path = path;
 					prefs = new Dictionary<string, object>();
 					foreach(string[] line in File.Exists(path) ? File.ReadAllLines(path).Select(l => l.Split('\t')) : new string[0][])
