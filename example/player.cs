@@ -28,12 +28,11 @@ public static class player {
 			Console.WriteLine("not on screen: " + line);
 			return;
 		}
-		object argument = words.ElementAtOrDefault(2);
-		if(int.TryParse(words.ElementAtOrDefault(2), out int number))
-			argument = number;
-		if(target.GetComponent<Slider>() != null && float.TryParse(words.ElementAtOrDefault(2), NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
-			target.GetComponent<Slider>().value = value;
-		target.SendMessage(words[1], argument);
+		string word = words.ElementAtOrDefault(2);
+		Slider slider = target.GetComponent<Slider>();
+		if(slider != null && float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
+			slider.value = value;
+		target.SendMessage(words[1], int.TryParse(word, out int number) ? number : word);
 		SceneManager.end_frame();
 	}
 
