@@ -126,12 +126,12 @@ public class main_menu_1 : MonoBehaviour {
 
 
 
-		// music_value is also written by the sliders as any value from 0 to 1; a stored 0.5 is not
-		// equal to 1, so it shows as off here and sets volume to 0.
-		if(PlayerPrefs.GetFloat("music_value") == 1){
+		// music_value is also written by the sliders as any value from 0 to 1; any value above 0
+		// shows as on and is the volume.
+		if(PlayerPrefs.GetFloat("music_value") > 0){
 			settings_music_btn [0].GetComponent<Button>().interactable = true;
 			settings_music_btn [1].GetComponent<Button>().interactable = false;
-			GameManager1.music_volume = 1;
+			GameManager1.music_volume = PlayerPrefs.GetFloat("music_value");
 		}
 		else{
 			settings_music_btn [0].GetComponent<Button>().interactable = false;
@@ -309,11 +309,10 @@ public class main_menu_1 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Toggling treats any value other than exactly 1 as off, so a slider value such as 0.5 flips
-	/// to 1.
+	/// Toggling treats any value above 0 as on, so a slider value such as 0.5 flips to 0.
 	/// </summary>
 	public void music_clicked(){
-		if(PlayerPrefs.GetFloat("music_value") == 1){
+		if(PlayerPrefs.GetFloat("music_value") > 0){
 			settings_music_btn [0].GetComponent<Button>().interactable = false;
 			settings_music_btn [1].GetComponent<Button>().interactable = true;
 			PlayerPrefs.SetFloat("music_value",0);

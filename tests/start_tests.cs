@@ -67,14 +67,15 @@ public class start_tests : game_test {
 	}
 
 	[Fact]
-	public void a_music_value_between_0_and_1_shows_as_off_and_toggles_on(){
+	public void a_music_value_between_0_and_1_shows_as_on_at_that_volume_and_toggles_off(){
 		PlayerPrefs.SetFloat("music_value", 0.5f);
 		main_menu_1 menu = start_menu();
-		Assert.Equal(new[] { false, true }, interactable(menu.settings_music_btn));
-		player.press("menu music_clicked");
-		Assert.Equal(1, PlayerPrefs.GetFloat("music_value"));
-		Assert.Equal(1, GameManager1.music_volume);
 		Assert.Equal(new[] { true, false }, interactable(menu.settings_music_btn));
+		Assert.Equal(0.5f, GameManager1.music_volume);
+		player.press("menu music_clicked");
+		Assert.Equal(0, PlayerPrefs.GetFloat("music_value"));
+		Assert.Equal(0, GameManager1.music_volume);
+		Assert.Equal(new[] { false, true }, interactable(menu.settings_music_btn));
 	}
 
 	[Fact]
