@@ -16,24 +16,23 @@ public class music_senstivity_value : MonoBehaviour {
 		
 		// The slider range is clamped to 0..1 before saving, so the stored value always stays in
 		// that range.
-		float temp = (float)sen_slider.value*1.0f;
-		temp = Mathf.Clamp (temp,0, 1);
-		PlayerPrefs.SetFloat ("music_value",temp);
+		float volume = sen_slider.value;
+		volume = Mathf.Clamp (volume,0, 1);
+		PlayerPrefs.SetFloat ("music_value",volume);
 		set_value ();
 		
 	}
 	public void set_value(){
-		float senstivity;
+		float volume;
 		// A missing key defaults to 0.5 here, unlike the 1 written by the first-run defaults.
 		if(!PlayerPrefs.HasKey("music_value")){
 			PlayerPrefs.SetFloat ("music_value",0.5f);
-			senstivity = 0.5f;
+			volume = 0.5f;
 		}else{
-			senstivity = (float)PlayerPrefs.GetFloat("music_value");
-			senstivity = (float)senstivity/1.0f;
+			volume = PlayerPrefs.GetFloat("music_value");
 		}
-		sen_slider.value = senstivity;	
-		GameManager1.music_volume = senstivity;
+		sen_slider.value = volume;	
+		GameManager1.music_volume = volume;
 	}
 
 }

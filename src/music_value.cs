@@ -18,24 +18,23 @@ public class music_value : MonoBehaviour {
 	public void on_slider_change(){
 		
 		
-		float temp = (float)sen_slider.value*1.0f;
-		temp = Mathf.Clamp (temp,0, 1);
-		PlayerPrefs.SetFloat ("music_value",temp);
+		float volume = sen_slider.value;
+		volume = Mathf.Clamp (volume,0, 1);
+		PlayerPrefs.SetFloat ("music_value",volume);
 		set_value ();
 		
 	}
 	public void set_value(){
-		float senstivity;
+		float volume;
 		// Seeds 0.5 when no value exists yet; preloadingscene normally sets 1 first.
 		if(!PlayerPrefs.HasKey("music_value")){
 			PlayerPrefs.SetFloat ("music_value",0.5f);
-			senstivity = 0.5f;
+			volume = 0.5f;
 		}else{
-			senstivity = (float)PlayerPrefs.GetFloat("music_value");
-			senstivity = (float)senstivity/1.0f;
+			volume = PlayerPrefs.GetFloat("music_value");
 		}
-		sen_slider.value = senstivity;	
-		GameManager1.music_volume = senstivity;
+		sen_slider.value = volume;	
+		GameManager1.music_volume = volume;
 	}
 
 }
