@@ -12,16 +12,16 @@ public class mission_sel_locking : MonoBehaviour {
 		levels_unlocked = PlayerPrefs.GetInt ("levels_unlocked");
 		// Integer division: 34 unlocked gives 0, 35 gives 1, so mission index 1 opens at 35
 		// levels.
-		int mission_unlocked = levels_unlocked/levels_in_mission;
+		int last_unlocked_mission = levels_unlocked/levels_in_mission;
 		// Only the first two mission slots are handled; both arrays need at least two entries.
 		for(int i = 0; i < 2; i++){
-			if(i <= mission_unlocked)
+			if(i <= last_unlocked_mission)
 			{
-				this.mission_unlocked[i].SetActive(true);
+				mission_unlocked[i].SetActive(true);
 				mission_locked[i].SetActive(false);
 			}else
 			{
-				this.mission_unlocked[i].SetActive(false);
+				mission_unlocked[i].SetActive(false);
 				mission_locked[i].SetActive(true);
 			}
 		}
