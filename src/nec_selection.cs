@@ -123,11 +123,11 @@ public class nec_selection : MonoBehaviour {
 		// coins_count and buy_prices must be at least as long as their text field arrays, or
 		// indexing throws.
 		for(int i = 0; i < pack_coins_text_fields.Length; i++){
-			pack_coins_text_fields[i].text = (coins_count[i].ToString());
+			pack_coins_text_fields[i].text = coins_count[i].ToString();
 		}
 
 		for(int i = 0; i < pack_price_text_fields.Length; i++){
-			pack_price_text_fields[i].text = (buy_prices[i]).ToString();
+			pack_price_text_fields[i].text = buy_prices[i].ToString();
 		}
 
 		if(ads_obj == null){
