@@ -524,12 +524,12 @@ public class main_menu_1 : MonoBehaviour {
 	/// <summary>
 	/// 1 opens the rate prompt, 0 quits; any other value only leaves the dialog as it is.
 	/// </summary>
-	public void yes_or_no(int temp){
-		if(temp == 1){
+	public void yes_or_no(int answer){
+		if(answer == 1){
 			want_to_rate.SetActive(false);
 			PlayerPrefs.SetInt("yes_no_rate_us",1);
 			show_pop_up();
-		}else if(temp == 0){
+		}else if(answer == 0){
 			want_to_rate.SetActive(false);
 			PlayerPrefs.SetInt("yes_no_rate_us",0);
 			Application.Quit();
